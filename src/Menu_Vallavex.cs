@@ -317,7 +317,7 @@ public class Menu_Vallavex : MonoBehaviour
 						if(playOrBuy.guiTexture.texture == buyTexture)
 							PlayerPrefs.SetInt(GameEnums.Coins, PlayerPrefs.GetInt(GameEnums.Coins) - 10000);
 						
-						PlayerPrefs.SetInt(GameEnums.TotalUnlockedChars, 1);
+						PlayerPrefs.SetInt(GameEnums.TotalUnlockedChars, Mathf.Max(PlayerPrefs.GetInt(GameEnums.TotalUnlockedChars), 1));
 						characterSelTween.charSelected = "Player2";
 						
 					}  else {
@@ -332,7 +332,7 @@ public class Menu_Vallavex : MonoBehaviour
 											if(playOrBuy.guiTexture.texture == buyTexture)
 												PlayerPrefs.SetInt(GameEnums.Coins, PlayerPrefs.GetInt(GameEnums.Coins) - 25000);
 											
-											PlayerPrefs.SetInt(GameEnums.TotalUnlockedChars, 2);
+											PlayerPrefs.SetInt(GameEnums.TotalUnlockedChars, Mathf.Max(PlayerPrefs.GetInt(GameEnums.TotalUnlockedChars), 2));
 											characterSelTween.charSelected = "Player3";
 											
 											
@@ -346,7 +346,7 @@ public class Menu_Vallavex : MonoBehaviour
 										if(playOrBuy.guiTexture.texture == buyTexture)
 											PlayerPrefs.SetInt(GameEnums.Coins, PlayerPrefs.GetInt(GameEnums.Coins) - 50000);
 										
-										PlayerPrefs.SetInt(GameEnums.TotalUnlockedChars, 3);
+										PlayerPrefs.SetInt(GameEnums.TotalUnlockedChars, Mathf.Max(PlayerPrefs.GetInt(GameEnums.TotalUnlockedChars), 3));
 										characterSelTween.charSelected = "Player4";
 										
 										
@@ -361,7 +361,7 @@ public class Menu_Vallavex : MonoBehaviour
 											if(playOrBuy.guiTexture.texture == buyTexture)
 												PlayerPrefs.SetInt(GameEnums.Coins, PlayerPrefs.GetInt(GameEnums.Coins) - 100000);
 											
-											PlayerPrefs.SetInt(GameEnums.TotalUnlockedChars, 4);
+											PlayerPrefs.SetInt(GameEnums.TotalUnlockedChars, Mathf.Max(PlayerPrefs.GetInt(GameEnums.TotalUnlockedChars), 4));
 											characterSelTween.charSelected = "Player5";
 											
 											
@@ -377,7 +377,7 @@ public class Menu_Vallavex : MonoBehaviour
 											if(playOrBuy.guiTexture.texture == buyTexture)
 												PlayerPrefs.SetInt(GameEnums.Coins, PlayerPrefs.GetInt(GameEnums.Coins) - 200000);
 											
-											PlayerPrefs.SetInt(GameEnums.TotalUnlockedChars, 5);
+											PlayerPrefs.SetInt(GameEnums.TotalUnlockedChars, Mathf.Max(PlayerPrefs.GetInt(GameEnums.TotalUnlockedChars), 5));
 											characterSelTween.charSelected = "Player6";
 											
 											
@@ -390,7 +390,7 @@ public class Menu_Vallavex : MonoBehaviour
 											if(playOrBuy.guiTexture.texture == buyTexture)
 												PlayerPrefs.SetInt(GameEnums.Coins, PlayerPrefs.GetInt(GameEnums.Coins) - 300000);
 											
-											PlayerPrefs.SetInt(GameEnums.TotalUnlockedChars, 6);
+											PlayerPrefs.SetInt(GameEnums.TotalUnlockedChars, Mathf.Max(PlayerPrefs.GetInt(GameEnums.TotalUnlockedChars), 6));
 											characterSelTween.charSelected = "Player7";
 											
 											
@@ -407,7 +407,7 @@ public class Menu_Vallavex : MonoBehaviour
 											if(playOrBuy.guiTexture.texture == buyTexture)
 												PlayerPrefs.SetInt(GameEnums.Coins, PlayerPrefs.GetInt(GameEnums.Coins) - 500000);
 											
-											PlayerPrefs.SetInt(GameEnums.TotalUnlockedChars, 7);
+											PlayerPrefs.SetInt(GameEnums.TotalUnlockedChars, Mathf.Max(PlayerPrefs.GetInt(GameEnums.TotalUnlockedChars), 7));
 											characterSelTween.charSelected = "Player7";
 
 										}  

@@ -392,7 +392,7 @@ public class PlyerMStright : MonoBehaviour {
 		
 		rigidbody.velocity = new Vector3(0,0,0);
 		StartCoroutine(comeDown(0.2f));
-		
+		StartCoroutine(delayforTryAgain());
 	}
 	
 	

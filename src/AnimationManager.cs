@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// The type of PlyerMStright.animationManager; nothing calls it.
+/// </summary>
+public class AnimationManager : MonoBehaviour
+{
+}
