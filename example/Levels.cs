@@ -113,11 +113,11 @@ public static class Levels
 
 	static GameObject Pickup(string name, string tag, float z) { return Thing(name, tag, 0, 1, z, new Vector3(2, 2, 2), true); }
 
-	/// <summary>The Game level: the runner AJ in the middle lane at z 0 running to +z, lanes at x -11, 0 and 11,
+	/// <summary>The Game level: the runner AJ in the middle lane at z 15 running to +z, lanes at x -11, 0 and 11,
 	/// ground from z 0 to 1200 with a water gap from 900 to 1100, and what lies on it (see the README).</summary>
 	public static void Game()
 	{
-		GameObject aj = Thing("AJ", "Player", 0, 1, 0, new Vector3(2, 2, 2), false);
+		GameObject aj = Thing("AJ", "Player", 0, 1, 15, new Vector3(2, 2, 2), false);
 		aj.AddComponent<Rigidbody>().mass = 100;
 		aj.AddComponent<AudioSource>();
 		characterSelTween looks = aj.AddComponent<characterSelTween>();
@@ -134,7 +134,7 @@ public static class Levels
 		runner.slideClip = new AudioClip { name = "slide" };
 		runner.loopcoinClip = new AudioClip { name = "loop coin" };
 
-		GameObject cam = Make("Main Camera", 0, 4, -14);
+		GameObject cam = Make("Main Camera", 0, 4, 0);
 		cam.AddComponent<Camera>();
 		SmoothFollowCs follow = cam.AddComponent<SmoothFollowCs>();
 		follow.target = aj.transform;
