@@ -118,7 +118,7 @@ public static class Levels
 	public static void Game()
 	{
 		GameObject aj = Thing("AJ", "Player", 0, 1, 15, new Vector3(2, 2, 2), false);
-		aj.AddComponent<Rigidbody>().mass = 100;
+		aj.AddComponent<Rigidbody>().mass = 70;
 		aj.AddComponent<AudioSource>();
 		characterSelTween looks = aj.AddComponent<characterSelTween>();
 		looks.models = Enumerable.Range(1, 7).Select(i => Make("Player" + i, 0, 1, 0, aj.transform)).ToArray();
