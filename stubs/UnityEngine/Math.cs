@@ -117,7 +117,6 @@ namespace UnityEngine
 		public static Color grey { get { return new Color(0.5f, 0.5f, 0.5f); } }
 		public static Color cyan { get { return new Color(0, 1, 1); } }
 		public static Color white { get { return new Color(1, 1, 1); } }
-		public override string ToString() { return string.Format(CultureInfo.InvariantCulture, "RGBA({0:0.0}, {1:0.0}, {2:0.0}, {3:0.0})", r, g, b, a); }
 	}
 
 	public struct Rect

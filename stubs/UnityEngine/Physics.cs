@@ -25,14 +25,12 @@ namespace UnityEngine
 	public class Collision
 	{
 		public GameObject gameObject;
-		public Collider collider;
 	}
 
 	public struct RaycastHit
 	{
 		public Collider collider;
 		public float distance;
-		public Vector3 point;
 	}
 
 	public static class Physics
@@ -60,7 +58,7 @@ namespace UnityEngine
 				}
 				if (near > far || (found && near >= hitInfo.distance)) continue;
 				found = true;
-				hitInfo = new RaycastHit { collider = c, distance = near, point = origin + d * near };
+				hitInfo = new RaycastHit { collider = c, distance = near };
 			}
 			return found;
 		}
@@ -112,8 +110,8 @@ namespace UnityEngine
 					}
 					else if (first)
 					{
-						Send(a, "OnCollisionEnter", new Collision { gameObject = b.gameObject, collider = b });
-						Send(b, "OnCollisionEnter", new Collision { gameObject = a.gameObject, collider = a });
+						Send(a, "OnCollisionEnter", new Collision { gameObject = b.gameObject });
+						Send(b, "OnCollisionEnter", new Collision { gameObject = a.gameObject });
 					}
 				}
 			touching = now;
