@@ -39,12 +39,12 @@ public static class Levels
 	/// <summary>The Menu level: every object Menu_Vallavex finds by name, its pages and the store's buy buttons.</summary>
 	public static void Menu()
 	{
-		string[] marks = { "menuupmainposs", "0.9", "menuupupposs", "1.3", "menudownmainposs", "0.12", "menudowndownposs", "-0.3",
-			"upgupmainposs", "0.9", "upgupupposs", "1.3", "setingsupmainposs", "0.8", "setingsupupposs", "1.3",
-			"setingsdownmainposs", "0.4", "setingsdowndownposs", "-0.3", "storeupmainposs", "0.92", "storeupupposs", "1.3",
-			"storedownmainposs", "0.1", "storedowndownposs", "-0.3", "storetitleupmainposs", "0.85", "storetitleupupposs", "1.3",
-			"scrollupmainposs", "0.5", "scrollupupposs", "2" };
-		for (int i = 0; i < marks.Length; i += 2) Make(marks[i], 0.5f, float.Parse(marks[i + 1], System.Globalization.CultureInfo.InvariantCulture));
+		(string, float)[] marks = { ("menuupmainposs", 0.9f), ("menuupupposs", 1.3f), ("menudownmainposs", 0.12f), ("menudowndownposs", -0.3f),
+			("upgupmainposs", 0.9f), ("upgupupposs", 1.3f), ("setingsupmainposs", 0.8f), ("setingsupupposs", 1.3f),
+			("setingsdownmainposs", 0.4f), ("setingsdowndownposs", -0.3f), ("storeupmainposs", 0.92f), ("storeupupposs", 1.3f),
+			("storedownmainposs", 0.1f), ("storedowndownposs", -0.3f), ("storetitleupmainposs", 0.85f), ("storetitleupupposs", 1.3f),
+			("scrollupmainposs", 0.5f), ("scrollupupposs", 2f) };
+		foreach ((string name, float y) in marks) Make(name, 0.5f, y);
 		Make("Directional light", 0, 10).AddComponent<Light>();
 		Make("Directional light2", 0, 10).AddComponent<Light>();
 		for (int i = 1; i <= 3; i++) Make("sparkss_vallavex" + i, 0, 0).AddComponent<ParticleSystem>();
