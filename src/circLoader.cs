@@ -8,7 +8,6 @@ public class circLoader : MonoBehaviour
 {
 	public static circLoader mee;
 	public bool needAnim;
-	public float speed = 360;
 	
 	void Awake()
 	{
@@ -19,7 +18,7 @@ public class circLoader : MonoBehaviour
 	{
 		if(needAnim)
 		{
-			transform.Rotate(0,0,-speed * Time.deltaTime);
+			transform.Rotate(0,0,-360 * Time.deltaTime);
 		}
 	}
 }
