@@ -121,7 +121,7 @@ public static class Levels
 		aj.AddComponent<Rigidbody>().mass = 70;
 		aj.AddComponent<AudioSource>();
 		characterSelTween looks = aj.AddComponent<characterSelTween>();
-		looks.models = Enumerable.Range(1, 7).Select(i => Make("Player" + i, 0, 1, 0, aj.transform)).ToArray();
+		looks.models = Enumerable.Range(1, 8).Select(i => Make("Player" + i, 0, 1, 0, aj.transform)).ToArray();
 		PlyerMStright runner = aj.AddComponent<PlyerMStright>();
 		runner.myplayer = aj;
 		runner.anim = aj.AddComponent<Animator>();

@@ -88,7 +88,7 @@ public static class Program
 		PlyerMStright runner = PlyerMStright.playerStraight;
 		if (Application.loadedLevelName == "Game" && runner)
 		{
-			Console.WriteLine("  runner at " + runner.transform.position + ", flags: " + string.Join(" ", flags.Where(runner.anim.GetBool)));
+			Console.WriteLine("  runner " + runner.GetComponent<characterSelTween>().models.First(m => m.activeSelf).name + " at " + runner.transform.position + ", flags: " + string.Join(" ", flags.Where(runner.anim.GetBool)));
 			SmoothFollowCs cam = SmoothFollowCs.mee;
 			Console.WriteLine("  camera at " + cam.transform.position + ", runOnGround " + cam.runOnGround + ", runOnballs " + cam.runOnballs);
 		}

@@ -408,7 +408,7 @@ public class Menu_Vallavex : MonoBehaviour
 												PlayerPrefs.SetInt(GameEnums.Coins, PlayerPrefs.GetInt(GameEnums.Coins) - 500000);
 											
 											PlayerPrefs.SetInt(GameEnums.TotalUnlockedChars, Mathf.Max(PlayerPrefs.GetInt(GameEnums.TotalUnlockedChars), 7));
-											characterSelTween.charSelected = "Player7";
+											characterSelTween.charSelected = "Player8";
 
 										}  
 										

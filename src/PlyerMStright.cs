@@ -392,7 +392,7 @@ public class PlyerMStright : MonoBehaviour {
 		
 		rigidbody.velocity = new Vector3(0,0,0);
 		StartCoroutine(comeDown(0.2f));
-		StartCoroutine(delayforTryAgain());
+		StartCoroutine("delayforTryAgain");
 	}
 	
 	
@@ -409,6 +409,7 @@ public class PlyerMStright : MonoBehaviour {
 	/// </summary>
 	public void Restart2()
 	{
+		StopCoroutine("delayforTryAgain");
 		isRestarted=true;
 		StopRun = false;
 		transform.rigidbody.useGravity=true;

@@ -170,6 +170,9 @@ public class GameTests : World
 		Assert.False(Runner.StopRun || Runner.anim.GetBool("Dead"));
 		Assert.InRange(At("AJ").z, 160, 180);
 		Assert.InRange(At("AJ").x, checkpointX - 0.1f, checkpointX + 0.1f);
+		Play("wait 1.5");
+		Assert.Equal("Game", Application.loadedLevelName);
+		Assert.False(Runner.StopRun);
 	}
 
 	[Fact]

@@ -85,7 +85,7 @@ public class MenuTests : World
 	[InlineData(4, 100000, "Player5")]
 	[InlineData(5, 200000, "Player6")]
 	[InlineData(6, 300000, "Player7")]
-	[InlineData(7, 500000, "Player7")]
+	[InlineData(7, 500000, "Player8")]
 	public void ALockedCharacterNeedsItsPriceTakesItOnceThenPlays(int index, int price, string model)
 	{
 		PlayerPrefs.SetInt(GameEnums.Coins, price - 1);
