@@ -165,7 +165,6 @@ public static class Levels
 		loop.waterDrops = Make("waterDrops", 0, -4).AddComponent<ParticleEmitter>();
 		loop.tracks = Enumerable.Range(0, track.Length).Where(i => track[i] != "")
 			.Select(i => Thing(track[i], track[i] == "waterroad" ? "Ground" : "Untagged", 0, -1, 50 + 100 * i, new Vector3(36, 2, 100), false).transform).ToArray();
-		loop.loopLength = 600;
 
 		Thing("startPoint", "startPoint", 0, 1, 20, new Vector3(36, 10, 2), true);
 		foreach (float z in new float[] { 50, 60, 70, 250, 260, 270 })

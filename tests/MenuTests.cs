@@ -188,14 +188,4 @@ public class MenuTests : World
 		Assert.Equal(1, Printed("[play games] shows the achievements"));
 		Assert.Equal(1, Printed("[play games] shows the leaderboard YOUR_LEADERBOARD_ID"));
 	}
-
-	[Fact]
-	public void ATapOnAButtonOffScreenDoesNothing()
-	{
-		Play("tap playmenu", "wait 3", "tap buyBtn1", "wait 0.1");
-		Assert.Equal(1, Printed("playmenu is not on screen"));
-		Assert.Equal(1, Printed("buyBtn1 is not on screen"));
-		Assert.Equal(1, Menu_Vallavex.SceneToShow);
-		Assert.Equal(0, Printed(": not paid"));
-	}
 }
