@@ -246,10 +246,9 @@ public class PlyerMStright : MonoBehaviour {
 				{
 			
 					StartCoroutine(FallDown());
-					// Splash uses fallPos from the previous fall, which is updated just below.
+					fallPos=myplayer.transform.position-new Vector3(0,2,0);
 					waterPartcls.transform.position=fallPos;
 					waterPartcls.emit=true ;
-					fallPos=myplayer.transform.position-new Vector3(0,2,0);
 					feltDown=true;
 					transform.rigidbody.useGravity=false;
 					transform.position = new Vector3 (transform.position.x,40,transform.position.z);

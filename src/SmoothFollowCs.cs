@@ -126,7 +126,7 @@ public class SmoothFollowCs : MonoBehaviour
 				if(firstPoint==1)
 				{
 					// First load example: start z 0 and camera z 1234 gives 123.
-					distanceTraveled = Mathf.RoundToInt(startPoint + transform.position.z/10);
+					distanceTraveled = Mathf.RoundToInt((transform.position.z - startPoint)/10);
 				}
 				else
 				{
