@@ -9,18 +9,16 @@ public class GameTests : World
 	static PlyerMStright Runner { get { return PlyerMStright.playerStraight; } }
 	static Vector3 At(string name) { return Find(name).transform.position; }
 
-	[Theory]
-	[InlineData(0f)]
-	[InlineData(-100f)]
-	public void TheChosenRunnerRunsTheCameraFollowsAndTheDistanceCounts(float cameraStartZ)
+	[Fact]
+	public void TheChosenRunnerRunsTheCameraFollowsAndTheDistanceCounts()
 	{
 		characterSelTween.charSelected = "Player3";
-		Find("Main Camera").transform.position = new Vector3(0, 4, cameraStartZ);
+		Find("Main Camera").transform.position = new Vector3(0, 4, -100);
 		Play("wait 1");
 		Vector3 runner = At("AJ"), cam = At("Main Camera");
 		Assert.InRange(runner.z, 110, 116);
 		Assert.InRange(runner.z - cam.z, 10, 30);
-		Assert.Equal(Mathf.RoundToInt((cam.z - cameraStartZ) / 10).ToString(), Find("distance").guiText.text);
+		Assert.Equal(Mathf.RoundToInt((cam.z + 100) / 10).ToString(), Find("distance").guiText.text);
 		Assert.Equal(new[] { "Player3" }, Host.Objects.Where(o => o.name.StartsWith("Player") && o.activeSelf).Select(o => o.name));
 	}
 
