@@ -158,7 +158,7 @@ public class Menu_Vallavex : MonoBehaviour
 		storegui    = storepage.transform.GetComponentsInChildren<GUITexture> ();
 		settingsgui = settingspage.transform.GetComponentsInChildren<GUITexture> ();
 		
-		allscreens = ((GUITexture[])transform.GetComponentsInChildren<GUITexture> ());
+		allscreens = transform.GetComponentsInChildren<GUITexture> ();
 
 		switch (SceneToShow) {
     	  case 1:
@@ -248,7 +248,6 @@ public class Menu_Vallavex : MonoBehaviour
 		chocolateround.transform.Rotate(0,0,8 * Time.deltaTime);
 		jellyround.transform.Rotate(0,0,5 * Time.deltaTime);
 			
-		Ray ray = cam.ScreenPointToRay(Input.mousePosition);
 		
 			if (Input.GetMouseButtonDown(0) && !WebViewTest.ismoreGamesShowing) {
 			clickcontrol (Input.mousePosition);

@@ -115,7 +115,6 @@ public class PlyerMStright : MonoBehaviour {
 	{
 		boosttime = 10;
 		Time.timeScale = 1;
-		Time.timeScale = 1;
 		StopRun = false;
 		// Lane x positions -11, 0 and 11; only x is used when steering, y and z come from the live
 		// position.
@@ -389,7 +388,7 @@ public class PlyerMStright : MonoBehaviour {
 		anim.SetBool("RightTurn",false);
 		anim.SetBool("Roll",false);
 		
-		rigidbody.velocity = new Vector3(0,0,0);
+		rigidbody.velocity = Vector3.zero;
 		StartCoroutine(comeDown(0.2f));
 		StartCoroutine("delayforTryAgain");
 	}
@@ -616,8 +615,7 @@ public class PlyerMStright : MonoBehaviour {
 	{
 		if (cols.gameObject.name == "Box005" && boosterEnabled==false) 
 		{
-			audio.clip=fallClip
-			;
+			audio.clip=fallClip;
 			audio.Play();
 			Fall();
 		}

@@ -64,7 +64,5 @@ namespace UnityEngine
 
 	public class Camera : Behaviour
 	{
-		/// <summary>Nothing projects here: the ray leaves the camera along its view.</summary>
-		public Ray ScreenPointToRay(Vector3 position) { return new Ray(transform.position, transform.rotation * Vector3.forward); }
 	}
 }
