@@ -8,7 +8,7 @@ using System.Collections;
 public class Obstacle : MonoBehaviour
 {
 	private Transform player;
-	private float PlayerXpos;
+	private float cutoffZ;
 	private int RandomX;
 	private float RandomZ;
 	private int[] coinPos = {10,0,-10};
@@ -25,15 +25,15 @@ public class Obstacle : MonoBehaviour
 	{
 		if(player)
 		{
-			PlayerXpos=player.transform.position.z - 100;
+			cutoffZ=player.transform.position.z - 100;
 			
-			if(PlayerXpos>transform.position.z)
+			if(cutoffZ>transform.position.z)
 			{
 				RandomX = Random.Range(0,3);
 				RandomZ = Random.Range(500,1000);
 				// Example: player at z 2000 gives a cutoff of 1900; a roll of 700 places the
 				// object at z 2600 in lane x 10, 0 or -10.
-				transform.position=new Vector3(coinPos[RandomX], transform.position.y, PlayerXpos+RandomZ); 
+				transform.position=new Vector3(coinPos[RandomX], transform.position.y, cutoffZ+RandomZ); 
 			}
 		}
 	}

@@ -62,10 +62,10 @@ public class PlyerMStright : MonoBehaviour {
 	
 	private bool feltDown=false;
 	public ParticleEmitter waterPartcls;
-	private float XX;
-	private float YY;
-	private float tempx;
-	private float tempy;
+	private float dragX;
+	private float dragY;
+	private float dragLengthX;
+	private float dragLengthY;
 	private bool canPlayerMove=false;
 	
 	public bool StrightMove;
@@ -154,25 +154,25 @@ public class PlyerMStright : MonoBehaviour {
 			}
 			if (Input.GetMouseButton(0) ) 
 			{	
-				XX= Input.mousePosition.x-currentPos.x; 
-				YY= Input.mousePosition.y-currentPos.y;
+				dragX= Input.mousePosition.x-currentPos.x; 
+				dragY= Input.mousePosition.y-currentPos.y;
 				
-				if(XX<0)
+				if(dragX<0)
 				{
-					tempx=-1*XX;
+					dragLengthX=-1*dragX;
 				}
 				else
 				{
-					tempx=XX;
+					dragLengthX=dragX;
 				}
 				
-				if(YY<0)
+				if(dragY<0)
 				{
-					tempy=-1*YY;
+					dragLengthY=-1*dragY;
 				}
 				else
 				{
-					tempy=YY;
+					dragLengthY=dragY;
 				}
 				
 				
@@ -180,12 +180,12 @@ public class PlyerMStright : MonoBehaviour {
 				{
 					// The larger axis wins, so a diagonal drag counts as only one of turn or
 					// jump/roll.
-					if(tempx>tempy)
+					if(dragLengthX>dragLengthY)
 					{
 						
-						if(tempx>minimumDrag)
+						if(dragLengthX>minimumDrag)
 						{
-							if(XX<0)
+							if(dragX<0)
 							{
 								LeftTurn();
 								canPlayerMove=false;
@@ -198,10 +198,10 @@ public class PlyerMStright : MonoBehaviour {
 						}
 					}
 					
-					else if(tempy>minimumDrag)
+					else if(dragLengthY>minimumDrag)
 					{
 					
-						if(YY<0)
+						if(dragY<0)
 						{
 							Roll();
 							canPlayerMove=false;
@@ -466,21 +466,21 @@ public class PlyerMStright : MonoBehaviour {
 		playlooptrack=false;
 	}
 	
-	void OnTriggerEnter(Collider cold)
+	void OnTriggerEnter(Collider col)
 	{
-		if (cold.tag == "Coin") 
+		if (col.tag == "Coin") 
 		{
 			// With magnet on, coins vanish at once; otherwise they fly up and fade, then fade back
 			// after 2 s.
 			if(magnetEnabled==true)
 			{
-				cold.gameObject.SetActive(false);
+				col.gameObject.SetActive(false);
 			}
 			else
 			{
-				iTween.MoveTo(cold.gameObject, iTween.Hash("x", cold.transform.position.x+12,"y",cold.transform.position.y+20,"z",cold.transform.position.z+80, "time", 1,"delay",0));
-				iTween.FadeTo(cold.gameObject, iTween.Hash("alpha", 0, "time", 0.5f,"delay",0.3f,"easetype","easeincubic"));
-				iTween.FadeTo(cold.gameObject, iTween.Hash("alpha", 1, "time", 1f,"delay",2f,"easetype","easeincubic"));
+				iTween.MoveTo(col.gameObject, iTween.Hash("x", col.transform.position.x+12,"y",col.transform.position.y+20,"z",col.transform.position.z+80, "time", 1,"delay",0));
+				iTween.FadeTo(col.gameObject, iTween.Hash("alpha", 0, "time", 0.5f,"delay",0.3f,"easetype","easeincubic"));
+				iTween.FadeTo(col.gameObject, iTween.Hash("alpha", 1, "time", 1f,"delay",2f,"easetype","easeincubic"));
 			}
 			if(!playlooptrack)
 			{
@@ -498,7 +498,7 @@ public class PlyerMStright : MonoBehaviour {
 			}
 		}
 		
-		if (cold.tag == "Obstacle")
+		if (col.tag == "Obstacle")
 		{
 			if(boosterEnabled==false)
 			{
@@ -508,64 +508,64 @@ public class PlyerMStright : MonoBehaviour {
 			
 		}
 		
-		if(cold.tag=="Magnet")
+		if(col.tag=="Magnet")
 		{
 			audio.PlayOneShot(magnetClip);
 			magnetEnabled=true;
 			magnettime=10;
 			// Picked-up power-ups are moved 100 units back, out of the runner's path, instead of
 			// disabled.
-			cold.gameObject.transform.position=cold.gameObject.transform.position-powerUpsAway;
+			col.gameObject.transform.position=col.gameObject.transform.position-powerUpsAway;
 			SmoothFollowCs.mee.Magnetparticles.SetActive(true);
 			Invoke("StopEmitter",3);
 		}
 		
-		if(cold.gameObject.name=="MagicBox")
+		if(col.gameObject.name=="MagicBox")
 		{
 			SmoothFollowCs.mee.coinBoxEffect.gameObject.SetActive(true);
 			SmoothFollowCs.mee.coinBoxEffect.Emit();
-			cold.gameObject.transform.position=cold.gameObject.transform.position-powerUpsAway;
+			col.gameObject.transform.position=col.gameObject.transform.position-powerUpsAway;
 			Invoke("StopEmitter",2);
 			Gui_PlayArea.gui.Coins +=100;
 			audio.PlayOneShot(PowerUpClip);
 		}
 		
-		if(cold.gameObject.name=="CoinsDoubler")
+		if(col.gameObject.name=="CoinsDoubler")
 		{
 			coinsDoubleEnabled=true;
 			audio.PlayOneShot(PowerUpClip);
 			SmoothFollowCs.mee.Magnetparticles.SetActive(true);
-			cold.gameObject.transform.position=cold.gameObject.transform.position-powerUpsAway;
+			col.gameObject.transform.position=col.gameObject.transform.position-powerUpsAway;
 			Invoke("StopEmitter",3);
 		}
 		
 		
-		if(cold.tag=="splCandie")
+		if(col.tag=="splCandie")
 		{
 			audio.PlayOneShot(PowerUpClip);
-			cold.gameObject.transform.position=cold.gameObject.transform.position-powerUpsAway;
+			col.gameObject.transform.position=col.gameObject.transform.position-powerUpsAway;
 			SmoothFollowCs.mee.keyparticles.SetActive(true);
 			Invoke("StopEmitter",2);
 			// Candy and key counts are kept across runs in PlayerPrefs.
 			PlayerPrefs.SetInt(GameEnums.specialCandies,PlayerPrefs.GetInt(GameEnums.specialCandies)+1);
 		}
 		
-		if(cold.tag=="Key")
+		if(col.tag=="Key")
 		{
 			audio.PlayOneShot(PowerUpClip);
 			PlayerPrefs.SetInt(GameEnums.Keys,PlayerPrefs.GetInt(GameEnums.Keys)+1);
-			cold.gameObject.transform.position=cold.gameObject.transform.position-powerUpsAway;
+			col.gameObject.transform.position=col.gameObject.transform.position-powerUpsAway;
 			print("collecting key");
 			SmoothFollowCs.mee.keyparticles.SetActive(true);
 			Invoke("StopEmitter",2);
 		}
 		
-		if(cold.tag=="Ramp")
+		if(col.tag=="Ramp")
 		{
 			SmoothFollowCs.mee.runOnGround=false;
 			playerY=myplayer.transform.position.y;
 		}
-		if(cold.tag=="SlideObstacle" )
+		if(col.tag=="SlideObstacle" )
 		{
 			// A slide obstacle ends the run unless the Roll animation flag is set.
 			if((anim.GetBool("Roll")==false))
@@ -574,22 +574,22 @@ public class PlyerMStright : MonoBehaviour {
 			}
 		}
 		
-		if(cold.tag=="startPoint")
+		if(col.tag=="startPoint")
 		{
 			playerRestore=transform.position;
 			playerRestore2=myplayer.transform.position;
 			restoreIndex=currentIndex;
 			// Restore lane comes from the checkpoint x: above 5 right, between -5 and 5 middle,
 			// below -5 left.
-			if(cold.transform.position.x>5)
+			if(col.transform.position.x>5)
 			{
 				restoreIndex=2;
 			}
-			else if(cold.transform.position.x<5 && cold.transform.position.x>-5)
+			else if(col.transform.position.x<5 && col.transform.position.x>-5)
 			{
 				restoreIndex=1;
 			}
-			else if(cold.transform.position.x<-5)
+			else if(col.transform.position.x<-5)
 			{
 				restoreIndex=0;
 			}

@@ -29,15 +29,15 @@ public class SmoothFollowCs : MonoBehaviour
 	public int distanceTraveled = 0;
 	private float startPoint;
 	private GameObject gm;
-	private static int firstPoint;
+	private static int loadCount;
 	
 	public bool runOnGround;
 	public bool runOnballs;
 	public bool onTop;
 	
 	private Vector3 requiredPos;
-	private bool tempBool=false;
-	private float tempTval;
+	private bool airHeightTaken=false;
+	private float airHeight;
 	
 	public Transform rightRot; 
 	public Transform leftRot;
@@ -49,7 +49,7 @@ public class SmoothFollowCs : MonoBehaviour
 	public GameObject keyparticles;
 	public GameObject Magnetparticles;
 	
-	private float PlyerX=0;
+	private float PlayerX=0;
 	private float Tilt=0;
 	
 	private string dateStr;
@@ -69,7 +69,7 @@ public class SmoothFollowCs : MonoBehaviour
 		_distance.fontSize = Screen.width/18;
 		startPoint = transform.position.z;
 		// Static, so it counts scene loads; distance uses a different formula after the first.
-		firstPoint ++;
+		loadCount ++;
 		wantedRot = midRot;
 	}
 	void Update () 
@@ -89,19 +89,19 @@ public class SmoothFollowCs : MonoBehaviour
 				
 				if(PlyerMStright.playerStraight.isGround==true)
 				{
-					tempBool=false;
+					airHeightTaken=false;
 					requiredPos= Vector3.Lerp (transform.position, new Vector3(transform.position.x,transform.position.y-0.5f,wantedPosition.z-4.5f), Time.deltaTime * damping*4 );
 				}
 				else
 				{
 					// In the air the camera height is frozen at the value taken on the first
 					// airborne frame, so jumps don't bob the view.
-					if(!tempBool)
+					if(!airHeightTaken)
 					{
-						tempTval=transform.position.y-0.5f;
-						tempBool=true;
+						airHeight=transform.position.y-0.5f;
+						airHeightTaken=true;
 					}
-					requiredPos= Vector3.Lerp (transform.position, new Vector3(transform.position.x,tempTval,wantedPosition.z-4.5f), Time.deltaTime * damping*4 );
+					requiredPos= Vector3.Lerp (transform.position, new Vector3(transform.position.x,airHeight,wantedPosition.z-4.5f), Time.deltaTime * damping*4 );
 				}
 				transform.position = requiredPos;
 				
@@ -114,16 +114,16 @@ public class SmoothFollowCs : MonoBehaviour
 				{
 					wantedRot = leftRot;
 				    wantedRot2 = transform.rotation * Quaternion.Euler(0,10,0);
-				   PlyerX=-1;
+				   PlayerX=-1;
 				}
 				
 				if(Input.GetKeyDown(KeyCode.D))
 				{
 					wantedRot = rightRot;
 				    wantedRot2 = transform.rotation * Quaternion.Euler(0,-10,0);
-				   PlyerX=1;
+				   PlayerX=1;
 				}
-				if(firstPoint==1)
+				if(loadCount==1)
 				{
 					// First load example: start z 0 and camera z 1234 gives 123.
 					distanceTraveled = Mathf.RoundToInt((transform.position.z - startPoint)/10);
